@@ -78,8 +78,8 @@ public class BuilderUI : MonoBehaviour {
             // Sin drives x and cos drives y, so option 0 sits at the top. Subtracting the canvas
             // size shifts every button equally.
             int posInCircleX = (int)(Mathf.Sin(angle * Mathf.Deg2Rad) * radius - (canvasBox.sizeDelta.x));
-            int posInCircleZ = (int)(Mathf.Cos(angle * Mathf.Deg2Rad) * radius - (canvasBox.sizeDelta.y));
-            boxRect.anchoredPosition = new Vector2(posInCircleX, posInCircleZ);
+            int posInCircleY = (int)(Mathf.Cos(angle * Mathf.Deg2Rad) * radius - (canvasBox.sizeDelta.y));
+            boxRect.anchoredPosition = new Vector2(posInCircleX, posInCircleY);
         }
     }
 
