@@ -59,7 +59,7 @@ public class BuilderUI : MonoBehaviour {
             boxRect.SetParent(canvas.transform);
             boxRect.sizeDelta = new Vector2(60, 60);
             boxRect.localScale = new Vector3(1, 1, 1);
-            boxRect.localPosition = new Vector3(0, 0, 0);
+            boxRect.localPosition = Vector3.zero;
             // option is declared inside the loop, so each listener keeps its own blueprint.
             box.onClick.AddListener(() => {
                 buildTest(option);
