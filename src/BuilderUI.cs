@@ -7,7 +7,7 @@ using System.Collections.Generic;
 public class BuilderUI : MonoBehaviour {
 
     public event ClickAction OnBuildAction;
-    public delegate void ClickAction(TurretBlueprint action);
+    public delegate void ClickAction(TurretBlueprint blueprint);
 
     private GameObject canvas;
     public Button buttonPrefab;
@@ -62,7 +62,7 @@ public class BuilderUI : MonoBehaviour {
             boxRect.localPosition = Vector3.zero;
             // option is declared inside the loop, so each listener keeps its own blueprint.
             box.onClick.AddListener(() => {
-                buildTest(option);
+                requestBuild(option);
             });
 
             Text text = UnityEngine.Object.Instantiate(textPrefab, Vector3.zero, canvas.transform.rotation);
@@ -83,8 +83,8 @@ public class BuilderUI : MonoBehaviour {
         }
     }
 
-    void buildTest(TurretBlueprint print) {
+    void requestBuild(TurretBlueprint blueprint) {
         // Needs at least one OnBuildAction subscriber. With none, this throws.
-        OnBuildAction(print);
+        OnBuildAction(blueprint);
     }
 }

@@ -36,7 +36,7 @@ public class BuildMenuTests {
     [Fact]
     public void ClickBuildsThatButtonsOwnBlueprint() {
         TurretBlueprint built = null;
-        ui.OnBuildAction += print => built = print;
+        ui.OnBuildAction += option => built = option;
         ui.lockOnPosition(Vector3.zero, options);
         ui.transform.GetChild(0).GetChild(0).GetComponent<Button>().onClick.Invoke();
         Assert.Same(options[0], built);
